@@ -35,7 +35,7 @@ namespace Tools.WindowsRegistry
 
         private RegistryKey GetClassKey(string subKey) => CreateSubClassKey(GetKeyName(subKey));
 
-        private RegistryKey GetUserKey(string subKey) => CreateSubClassKey(GetKeyName(subKey));
+        private RegistryKey GetUserKey(string subKey) => Registry.CurrentUser.CreateSubKey(GetKeyName(subKey));
 
         /// <summary>
         /// CreateSubKey opens the key if it already exists, so values with the same names are

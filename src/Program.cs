@@ -7,12 +7,11 @@ namespace Tools.WindowsRegistry
         public static int Main(string[] args)
         {
             // OnArgumentsParsed runs only when parsing succeeds. Otherwise the parser prints help
-            // or errors.
-            Parser.Default
+            // or errors, and errors other than a request for help or version exit with 1.
+            return Parser.Default
                 .ParseArguments<Options>(args)
-                .WithParsed(OnArgumentsParsed);
-
-            return 0;
+                .WithParsed(OnArgumentsParsed)
+                .MapResult(_ => 0, errors => errors.IsHelp() || errors.IsVersion() ? 0 : 1);
        }
 
         private static void OnArgumentsParsed(Options options)

@@ -45,15 +45,20 @@ namespace Tools.WindowsRegistry
 
         private static void RegisterEntries<TValue>(RegistryKey key, params RegistryEntry<TValue>[] entries)
         {
-            foreach (var entry in entries)
+            try
             {
-                // SetValue rejects null, so a null value is stored as an empty string.
-                var value = (object)entry.Value ?? string.Empty;
-                key.SetValue(entry.Name, value);
+                foreach (var entry in entries)
+                {
+                    // SetValue rejects null, so a null value is stored as an empty string.
+                    var value = (object)entry.Value ?? string.Empty;
+                    key.SetValue(entry.Name, value);
+                }
             }
-
-            // The key is closed once, after every entry is written.
-            key.Close();
+            finally
+            {
+                // The key is closed once, after every entry is written or when a write fails.
+                key.Close();
+            }
         }
     }
 }

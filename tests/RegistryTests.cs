@@ -43,7 +43,7 @@ namespace Tools.WindowsRegistry.Tests
         public void Main_WritesNoKeyForAnUnsupportedProductOrAMissingOption()
         {
             Assert.Throws<ArgumentOutOfRangeException>(() => Program.Main(new[] { "-l", "/opt/RoyalABC", "-p", "Arcade" }));
-            Program.Main(new[] { "-p", "Classroom" });
+            Assert.Equal(1, Program.Main(new[] { "-p", "Classroom" }));
 
             Assert.Null(Registry.ClassesRoot.OpenSubKey("com.seldania.royalabc.Arcade"));
             Assert.Null(Registry.ClassesRoot.OpenSubKey("com.seldania.royalabc.Classroom"));
